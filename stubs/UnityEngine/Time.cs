@@ -2,7 +2,6 @@
 // moves only when the host calls Advance; scaled and real time are the same here.
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -55,11 +54,12 @@ namespace UnityEngine
         public static bool Advance(float seconds)
         {
             now += seconds;
-            KeyValuePair<float, IEnumerator> due;
-            while ((due = waiting.FirstOrDefault(entry => entry.Key <= now)).Value != null)
+            int due;
+            while ((due = waiting.FindIndex(entry => entry.Key <= now)) >= 0)
             {
-                waiting.Remove(due);
-                Run(due.Value);
+                IEnumerator routine = waiting[due].Value;
+                waiting.RemoveAt(due);
+                Run(routine);
             }
             return waiting.Count > 0;
         }
